@@ -1,0 +1,9 @@
+namespace PayModel.Base
+{
+    /// <summary>
+    /// Carries no members yet.
+    /// </summary>
+    public class PayResponseBase
+    {
+    }
+}
