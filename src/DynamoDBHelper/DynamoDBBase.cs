@@ -93,7 +93,7 @@ namespace DynamoDBHelper
                 watch.Start();
                 // A batch write covers put items across several requests, so a failure part way
                 // can leave some items written and the method returns false.
-                BatchWrite<T> prefecture1_DailySales = new DynamoDBContext(client).CreateBatchWrite<T>();
+                IBatchWrite<T> prefecture1_DailySales = new DynamoDBContext(client).CreateBatchWrite<T>();
                 prefecture1_DailySales.AddPutItems(result);
                 prefecture1_DailySales.Execute();
                 watch.Stop();
@@ -316,7 +316,7 @@ namespace DynamoDBHelper
                 Stopwatch watch = new Stopwatch(); //开始计时器
                 watch.Start();
                 //批删除功能类
-                BatchWrite<T> deltel = new DynamoDBContext(client).CreateBatchWrite<T>();
+                IBatchWrite<T> deltel = new DynamoDBContext(client).CreateBatchWrite<T>();
 
                 //先查询，返回值
                 IEnumerable<T> tlist = GetMany<T>(keys, where);
@@ -363,7 +363,7 @@ namespace DynamoDBHelper
                 do
                 {
                     //批删除功能类
-                    BatchWrite<T> deltel = new DynamoDBContext(client).CreateBatchWrite<T>();
+                    IBatchWrite<T> deltel = new DynamoDBContext(client).CreateBatchWrite<T>();
                     //查询条件
                     var request = new ScanRequest
                     {

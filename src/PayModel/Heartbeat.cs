@@ -1,5 +1,4 @@
 using System;
-using DBPayModel.PayModel.Base;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

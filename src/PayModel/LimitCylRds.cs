@@ -1,4 +1,3 @@
-using DBPayModel.PayModel.Base;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 

@@ -1,14 +1,7 @@
 using Common;
 using System;
-using QuateRo.Global.Entity.Pay;
 using Common.Enums;
-using QuateRo.Global.Entity.Base;
-using QuateRo.Global.Entity.Tips;
-using static Common.MD5Util;
-using WTmodel;
 using Newtonsoft.Json;
-using WTmodel.DataEntitys;
-using JaldaTro.Entity.Enums;
 
 namespace PayModel
 {

@@ -1,10 +1,9 @@
 using System;
-using DBPayModel.PayModel.Base;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Common.Enums;
-using QuateRo.Domain.Manage.MachineManage;
 using Common;
+using PayModel.Common;
 
 namespace PayModel
 {

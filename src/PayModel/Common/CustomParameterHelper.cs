@@ -14,6 +14,11 @@ namespace PayModel.Common
         public static string ErpCpnId { get; } = System.Configuration.ConfigurationManager.AppSettings["ErpCpnId"];
 
         public static string Area { get; } = System.Configuration.ConfigurationManager.AppSettings["Area"];
+
+        /// <summary>
+        /// 本地上报版本
+        /// </summary>
+        public static string LoclVersion { get; } = System.Configuration.ConfigurationManager.AppSettings["LoclVersion"];
         
     }
 }

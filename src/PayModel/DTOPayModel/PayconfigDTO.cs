@@ -1,4 +1,3 @@
-using QuateRo.Domain.BaseData.Model.Payconfig;
 
 namespace PayModel.DTOPayModel
 {

@@ -3,11 +3,6 @@ using System;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
-using QuateRo.Global.Entity.Tips;
-using WTmodel.DataEntitys;
-using QuateRo.Global.Entity.Pay;
-using QuateRo.Global.Entity.Base;
-using WTmodel;
 
 namespace DBPayModel.PayModel.PayModel
 {
