@@ -84,14 +84,14 @@ namespace DynamoDB
         /// <summary>
         /// 支持支付方式[0-扫描支付/小程序支付 1-H5支付 2-付款码支付(微信刷卡、支付宝刷卡、支付宝刷脸、微信刷脸)]
         /// </summary>
-        [DynamoDBDataAt("S")]
+        [DynamoDBDataAt("N")]
         [Description("支付方式")]
         public Enum_AuthType PayTyp { get; set; }
 
         /// <summary>
         /// 支持支付方式[0-宝付 1-海科 2-易联讯 3-收钱吧 4-京东 5-钱海]
         /// </summary>
-        [DynamoDBDataAt("S")]
+        [DynamoDBDataAt("N")]
         [Description("支付通道")]
         public Enum_ChannelType PayChannel { get; set; }
         /// <summary>

@@ -95,14 +95,14 @@ namespace DynamoDB
         /// <summary>
         /// 支持支付方式[0-扫描支付/小程序支付 1-H5支付 2-付款码支付(微信刷卡、支付宝刷卡、支付宝刷脸、微信刷脸)]
         /// </summary>
-        [DynamoDBDataAt("S")]
+        [DynamoDBDataAt("N")]
         [Description("支付方式")]
         public Enum_AuthType PayTyp { get; set; }
 
         /// <summary>
         /// 支付通道类型( 0 - 到平台 1-到代理商 2 -到账户 3 - 到商户 )
         /// </summary>
-        [DynamoDBDataAt("S")]
+        [DynamoDBDataAt("N")]
         [Description("支付通道")]
         public Enum_ChannelType PayChannel { get; set; }
 
@@ -143,12 +143,14 @@ namespace DynamoDB
         [DynamoDBDataAt("S")]
         public string ActGoods { get; set; }
         /// <summary>
-        /// Price and RecDevice have no DynamoDBDataAt marker, unlike every other property here.
+        /// 价格
         /// </summary>
+        [DynamoDBDataAt("N")]
         public decimal Price { get; set; }
         /// <summary>
         /// 机器编号
         /// </summary>
+        [DynamoDBDataAt("S")]
         public string RecDevice { get; set; }
     }
 }
