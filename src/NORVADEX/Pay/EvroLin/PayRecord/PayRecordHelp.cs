@@ -260,6 +260,16 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
         public static string LogPath = AppDomain.CurrentDomain.BaseDirectory + "\\PayRecord\\";
 
         /// <summary>
+        /// 认证服务地址
+        /// </summary>
+        public static string AuthUrl = System.Configuration.ConfigurationManager.AppSettings["AuthUrl"] ?? "https://auth.payservice.example";
+
+        /// <summary>
+        /// 记录服务地址
+        /// </summary>
+        public static string RecordUrl = System.Configuration.ConfigurationManager.AppSettings["RecordUrl"] ?? "https://records.payservice.example";
+
+        /// <summary>
         /// 记录到ElasticSearch
         /// </summary>
         private void TaskRecord()
@@ -310,7 +320,7 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
                 try
                 {
                     string tokenRes = "";
-                    HttpWebRequest tokenReq = (HttpWebRequest)WebRequest.Create("https://auth.payservice.example/connect/token");
+                    HttpWebRequest tokenReq = (HttpWebRequest)WebRequest.Create(AuthUrl + "/connect/token");
                     tokenReq.Method = "POST";
                     tokenReq.ContentType = "application/x-www-form-urlencoded";
                     StringBuilder builder = new StringBuilder();
@@ -352,7 +362,7 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
                 GodsInfo = "";
                 // The whole record goes as one form field named Data that holds JSON.
                 dicdata.Add("Data", Newtonsoft.Json.JsonConvert.SerializeObject(this));
-                res = PostCRM($"https://records.payservice.example/PayAPI/PayrRecord/SavePayrRecord", dicdata, respone.access_token);
+                res = PostCRM($"{RecordUrl}/PayAPI/PayrRecord/SavePayrRecord", dicdata, respone.access_token);
                 Common.LoggerHelper.Log($"小程序订单日志记录返回," + res);
             }
             catch (Exception exx)
@@ -383,7 +393,7 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
                 try
                 {
                     string tokenRes = "";
-                    HttpWebRequest tokenReq = (HttpWebRequest)WebRequest.Create("https://auth.payservice.example/connect/token");
+                    HttpWebRequest tokenReq = (HttpWebRequest)WebRequest.Create(AuthUrl + "/connect/token");
                     tokenReq.Method = "POST";
                     tokenReq.ContentType = "application/x-www-form-urlencoded";
                     StringBuilder builder = new StringBuilder();
@@ -422,7 +432,7 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
                 dicdata.Add("ErpCpnID", ErpCpnID);
                 dicdata.Add("Area", Area);
                 dicdata.Add("PayID", PayID);
-                res = PostCRM($"https://records.payservice.example/PayAPI/PayrRecord/GetPayrRecord", dicdata, respone.access_token);
+                res = PostCRM($"{RecordUrl}/PayAPI/PayrRecord/GetPayrRecord", dicdata, respone.access_token);
                 Common.LoggerHelper.Log($"小程序订单查询记录返回," + res);
 
                 CRMPayRespone payres = Newtonsoft.Json.JsonConvert.DeserializeObject<CRMPayRespone>(res);
@@ -470,7 +480,7 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
             {
                 if (i > 0)
                     builder.Append("&");
-                builder.AppendFormat("{0}={1}", item.Key, item.Value);
+                builder.AppendFormat("{0}={1}", item.Key, WebUtility.UrlEncode(item.Value));
                 i++;
             }
             byte[] data = Encoding.UTF8.GetBytes(builder.ToString());
