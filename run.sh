@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Installs Mono when it is missing, builds every library, starts moto (DynamoDB) with its tables and
-# the stand-ins in stubs/ on 127.0.0.1, runs the tests, then stops what it started.
+# the stand-ins in stubs/ on 127.0.0.1, runs the tests (or the example: bash run.sh example), then
+# stops what it started.
 set -euo pipefail
 cd "$(dirname "$0")"
 if ! command -v mono >/dev/null; then
@@ -20,4 +21,8 @@ for port in 5123 5124 5125; do
 done
 bash src/DynamoDB/create-tables.sh "$AWS_ENDPOINT_URL_DYNAMODB"
 
-dotnet test tests/Tests.csproj
+if [ "${1:-}" = example ]; then
+  mono example/bin/Debug/net48/Example.exe
+else
+  dotnet test tests/Tests.csproj
+fi
