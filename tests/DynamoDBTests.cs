@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Runs against the DynamoDB that AWS_ENDPOINT_URL_DYNAMODB points at (moto, started by test.sh).
+    // Runs against the DynamoDB that AWS_ENDPOINT_URL_DYNAMODB points at (moto, started by run.sh).
     public class DynamoDBTests
     {
         static readonly DateTime Day = new DateTime(2026, 12, 14, 8, 30, 0, DateTimeKind.Utc);
