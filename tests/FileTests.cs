@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using Common;
 using NORVADEX.Pay.EvroLin.PayRecord;
 using Xunit;
@@ -20,6 +22,21 @@ namespace Tests
             first.Write("-three");
             second.WriteLine("");
             Assert.Equal("one" + Environment.NewLine + "two-three" + Environment.NewLine, File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void WritersOnSeveralThreadsLoseNoLine()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            var threads = Enumerable.Range(0, 4).Select(t => new Thread(() =>
+            {
+                for (int i = 0; i < 100; i++)
+                    new AsynFileHelp(file).WriteLine(t + "-" + i);
+            })).ToList();
+            threads.ForEach(t => t.Start());
+            threads.ForEach(t => t.Join());
+            var expected = Enumerable.Range(0, 4).SelectMany(t => Enumerable.Range(0, 100).Select(i => t + "-" + i));
+            Assert.Equal(expected.OrderBy(l => l), File.ReadAllLines(file).OrderBy(l => l));
         }
 
         [Fact]

@@ -51,7 +51,7 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
         #region private Method
         /// <summary>
         /// Static, so it is shared by every instance in the process; other processes never see it.
-        /// Entries are added and never removed, and access is not synchronized.
+        /// Entries are added and never removed; a write holds the lock on it from claim to write.
         /// </summary>
         private static Dictionary<long, long> lockDic = new Dictionary<long, long>();
         /// <summary>
@@ -63,8 +63,10 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
             {
                 throw new Exception("文件名不能为空！");
             }
-            // Opens with FileShare.ReadWrite so other writers can hold the file too; only the
-            // region lock below keeps two appends from overlapping.
+            // Opens with FileShare.ReadWrite so other writers can hold the file too. Writers of this
+            // process take turns on lockDic, since a region lock need not keep apart two streams of
+            // one process; the region lock below keeps appends of other processes from overlapping.
+            lock (lockDic)
             using (FileStream fs = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite, 8, FileOptions.Asynchronous))
             {
                 // Bytes use Encoding.Default, the machine's ANSI code page, so the lock length is
