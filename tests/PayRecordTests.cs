@@ -16,7 +16,7 @@ namespace Tests
         static PayRecord NewRecord() => new PayRecord
         {
             CpnID = "C1", ERPCpnId = "E" + Guid.NewGuid().ToString("N"), Area = "02", PayID = Guid.NewGuid().ToString(),
-            Price = 1000, Disc = 100, Amt = 900, PID = "2088001", PayChannel = "CH005", GodsInfo = "[{\"goods_id\":\"g1\"}]",
+            Price = 1000, Disc = 100, Amt = 900, PID = "2088001", PayChannel = "CH005", GodsInfo = "[{\"goods_id\":\"g1\"}]", Msg = "a&b=c+d%20",
         };
 
         [Fact]
@@ -40,7 +40,7 @@ namespace Tests
 
             var order = new QueryRecord().QueryOrderMyswl(record.ERPCpnId, record.Area, record.PayID);
             Assert.Equal((record.PayID, 1000, 100, 900, record.Dt, record.ReqDt), (order.PayID, order.Price, order.Disc, order.Amt, order.Dt, order.ReqDt));
-            Assert.Equal("2088001", order.Act);
+            Assert.Equal(("2088001", "a&b=c+d%20"), (order.Act, order.Msg));
             Assert.Null(new QueryRecord().QueryOrderMyswl(record.ERPCpnId, record.Area, Guid.NewGuid().ToString()));
         }
 

@@ -347,11 +347,11 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
                     }
                     res = tokenRes;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // A token failure is only logged. res stays empty, DeserializeObject then
-                    // returns null, and respone.access_token throws into the outer catch.
-                    Common.LoggerHelper.Log($"token获取失败");
+                    // A token failure is logged with its cause. res stays empty, DeserializeObject
+                    // then returns null, and respone.access_token throws into the outer catch.
+                    Common.LoggerHelper.Log($"token获取失败," + ex.Message + ex.InnerException?.Message);
                 }
                 //2.解析token
                 TokenCRMPayRespone respone = Newtonsoft.Json.JsonConvert.DeserializeObject<TokenCRMPayRespone>(res);
@@ -418,9 +418,9 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
                     }
                     res = tokenRes;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    Common.LoggerHelper.Log($"token获取失败");
+                    Common.LoggerHelper.Log($"token获取失败," + ex.Message + ex.InnerException?.Message);
                 }
                 //2.解析token
                 TokenCRMPayRespone respone = Newtonsoft.Json.JsonConvert.DeserializeObject<TokenCRMPayRespone>(res);
