@@ -36,11 +36,17 @@ namespace Tests
             };
             Assert.True(new DynamoDBBase().InsertMany(rows));
 
-            var found = new DynamoDBBase().GetMany<ActChannelCfg>("CpnID = :c", Value(":c", cpn)).OrderBy(r => r.ActName).ToList();
+            var db = new DynamoDBBase();
+            var found = db.GetMany<ActChannelCfg>("CpnID = :c", Value(":c", cpn)).OrderBy(r => r.ActName).ToList();
             Assert.Equal(new[] { "a", "b" }, found.Select(r => r.ActName));
             Assert.Equal(new[] { rows[0].ID, rows[1].ID }, found.Select(r => r.ID));
             Assert.Equal((Enum_ActPayType.折扣, true, Day, Day), (found[0].ActTyp, found[0].IsEnable, found[0].Dt.ToUniversalTime(), found[0].ActStdt.Value.ToUniversalTime()));
             Assert.Equal((Enum_ActPayType.返现, false, Day.AddDays(1), (DateTime?)null), (found[1].ActTyp, found[1].IsEnable, found[1].Dt.ToUniversalTime(), found[1].ActStdt));
+
+            // The same instance then reads another type from that type's own table.
+            var rcd = new CpnActMchinRcd { ID = NewId(), CpnID = cpn, Dt = Day };
+            db.InsertOne(rcd);
+            Assert.Equal(new[] { rcd.ID }, db.GetMany<CpnActMchinRcd>("CpnID = :c", Value(":c", cpn)).Select(r => r.ID));
         }
 
         [Fact]
@@ -54,6 +60,12 @@ namespace Tests
             Assert.Equal((row.ID, Enum_AuthType.付款码支付, Enum_ChannelType.收钱吧, 12.5m, "D7", true),
                 (found.ID, found.PayTyp, found.PayChannel, found.Price, found.RecDevice, found.IsUpGoods));
             Assert.Null(db.Get<CpnActMchinRcd>("CpnID = :c", Value(":c", NewId())));
+
+            // A match behind more than one scan page (1 MB) of other rows is still found.
+            Assert.True(db.InsertMany(Enumerable.Range(0, 3).Select(i => new CpnActMchinRcd { ID = NewId(), CpnID = NewId(), RecDevice = new string('x', 380000), Dt = Day }).ToList()));
+            var last = new CpnActMchinRcd { ID = "z" + NewId(), CpnID = NewId(), Dt = Day };
+            db.InsertOne(last);
+            Assert.Equal(last.ID, db.Get<CpnActMchinRcd>("CpnID = :c", Value(":c", last.CpnID)).ID);
         }
 
         [Fact]

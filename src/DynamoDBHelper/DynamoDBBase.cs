@@ -41,8 +41,7 @@ namespace DynamoDBHelper
         private static AmazonDynamoDBClient client;
 
         /// <summary>
-        /// An empty name means the first generic call picks typeof(T).Name and keeps it, so later
-        /// calls with another T still hit that first table.
+        /// An empty name means each generic call uses typeof(T).Name.
         /// </summary>
         private string _tablename = "";
 
@@ -55,9 +54,9 @@ namespace DynamoDBHelper
             try
             {
                 _tablename = tablename;
-                // The client field is static, so each new instance replaces the client that every
-                // other instance uses.
-                client = new AmazonDynamoDBClient(awsAccessKeyId, awsSecretAccessKey, regionEndpoint);
+                // The client field is static: the first instance creates it and every later one
+                // shares it.
+                client = client ?? new AmazonDynamoDBClient(awsAccessKeyId, awsSecretAccessKey, regionEndpoint);
             }
             catch (Exception ex)
             {
@@ -71,7 +70,7 @@ namespace DynamoDBHelper
         {
             try
             {
-                client = new AmazonDynamoDBClient(awsAccessKeyId, awsSecretAccessKey, regionEndpoint);
+                client = client ?? new AmazonDynamoDBClient(awsAccessKeyId, awsSecretAccessKey, regionEndpoint);
             }
             catch (Exception ex)
             {
@@ -130,11 +129,10 @@ namespace DynamoDBHelper
             Stopwatch watch = new Stopwatch();
             watch.Start();
             // Only properties that carry a DynamoDBDataAt attribute can be mapped.
-            // GetattributeValues throws on any public property without one.
+            // GetattributeValues leaves out any public property without one.
             var props = GetattributeValues(typeof(T));
 
-            // This sets the shared table name for the instance as well as for this call.
-            _tablename = string.IsNullOrEmpty(_tablename) ? typeof(T).Name : _tablename;
+            string tablename = string.IsNullOrEmpty(_tablename) ? typeof(T).Name : _tablename;
 
             Dictionary<string, AttributeValue> lastKeyEvaluated = null;
             List<T> resultList = new List<T>();
@@ -145,7 +143,7 @@ namespace DynamoDBHelper
                 // the loop.
                 var request = new ScanRequest
                 {
-                    TableName = _tablename,
+                    TableName = tablename,
                     ReturnConsumedCapacity = ReturnConsumedCapacity.TOTAL, //返回消耗的容量单位数量
                     FilterExpression = keys, //条件
                     ExpressionAttributeValues = where, //参数值
@@ -208,7 +206,7 @@ namespace DynamoDBHelper
         {
             // This counts the items that pass the filter, summed page by page. The service sees
             // every scanned row, so the cost grows with the size of the table, not with the count.
-            _tablename = string.IsNullOrEmpty(_tablename) ? typeof(T).Name : _tablename;
+            string tablename = string.IsNullOrEmpty(_tablename) ? typeof(T).Name : _tablename;
 
             Dictionary<string, AttributeValue> lastKeyEvaluated = null;
             int count = 0;
@@ -216,7 +214,7 @@ namespace DynamoDBHelper
             {
                 var request = new ScanRequest
                 {
-                    TableName = _tablename,
+                    TableName = tablename,
                     ReturnConsumedCapacity = ReturnConsumedCapacity.TOTAL, //返回消耗的容量单位数量
                     FilterExpression = keys, //条件
                     ExpressionAttributeValues = where, //参数值
@@ -241,48 +239,54 @@ namespace DynamoDBHelper
         public T Get<T>(string keys, Dictionary<string, AttributeValue> where)
         {
             var props = GetattributeValues(typeof(T));
-            _tablename = string.IsNullOrEmpty(_tablename) ? typeof(T).Name : _tablename;
-            // This is a single Scan with no ExclusiveStartKey, so only the first page is searched.
-            // A matching row on a later page returns default(T).
-            var request = new ScanRequest
-            {
-                TableName = _tablename,
-                FilterExpression = keys, //条件
-                ExpressionAttributeValues = where, //参数值
-            };
+            string tablename = string.IsNullOrEmpty(_tablename) ? typeof(T).Name : _tablename;
+            // Scans page by page, from each page's LastEvaluatedKey, until a page holds a match or
+            // the table ends.
+            Dictionary<string, AttributeValue> lastKeyEvaluated = null;
             List<T> resultList = new List<T>();
-            ScanResponse response = client.Scan(request);
-            //转换泛型对象
-            foreach (Dictionary<string, AttributeValue> item in response.Items)
+            do
             {
-                var dict = new Dictionary<string, object>();
-                foreach (var a in item)
+                var request = new ScanRequest
                 {
-                    if (props.ContainsKey(a.Key))
+                    TableName = tablename,
+                    FilterExpression = keys, //条件
+                    ExpressionAttributeValues = where, //参数值
+                    ExclusiveStartKey = lastKeyEvaluated//定义开始指针
+                };
+                ScanResponse response = client.Scan(request);
+                //转换泛型对象
+                foreach (Dictionary<string, AttributeValue> item in response.Items)
+                {
+                    var dict = new Dictionary<string, object>();
+                    foreach (var a in item)
                     {
-                        switch (props[a.Key])
+                        if (props.ContainsKey(a.Key))
                         {
-                            case "N":
-                                dict.Add(a.Key, a.Value.N);
-                                break;
-                            case "S":
-                                dict.Add(a.Key, a.Value.S);
-                                break;
-                            case "BOOL":
-                                dict.Add(a.Key, a.Value.BOOL);
-                                break;
-                            case "SS":
-                                dict.Add(a.Key, a.Value.SS);
-                                break;
-                            case "NS":
-                                dict.Add(a.Key, a.Value.NS);
-                                break;
+                            switch (props[a.Key])
+                            {
+                                case "N":
+                                    dict.Add(a.Key, a.Value.N);
+                                    break;
+                                case "S":
+                                    dict.Add(a.Key, a.Value.S);
+                                    break;
+                                case "BOOL":
+                                    dict.Add(a.Key, a.Value.BOOL);
+                                    break;
+                                case "SS":
+                                    dict.Add(a.Key, a.Value.SS);
+                                    break;
+                                case "NS":
+                                    dict.Add(a.Key, a.Value.NS);
+                                    break;
+                            }
                         }
                     }
+                    string str = Newtonsoft.Json.JsonConvert.SerializeObject(dict);//序列化json
+                    resultList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<T>(str));//序列化指定对象
                 }
-                string str = Newtonsoft.Json.JsonConvert.SerializeObject(dict);//序列化json
-                resultList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<T>(str));//序列化指定对象
-            }
+                lastKeyEvaluated = response.LastEvaluatedKey;//回执指针
+            } while (resultList.Count == 0 && lastKeyEvaluated != null && lastKeyEvaluated.Count != 0);
             // When several rows match, the first one in scan order wins. No match gives null for
             // reference types.
             return resultList.FirstOrDefault();
@@ -293,12 +297,10 @@ namespace DynamoDBHelper
         /// <param name="tablename">表名</param>
         public void DeleteTable(string tablename)
         {
-            // This overwrites the instance's table name, so later generic calls go to the deleted
-            // table's name.
-            _tablename = tablename;
+            // The instance's own table name is left as it is.
             var request = new DeleteTableRequest
             {
-                TableName = _tablename,
+                TableName = tablename,
             };
             client.DeleteTable(request);
         }
@@ -353,7 +355,7 @@ namespace DynamoDBHelper
                 int count = 0;//批次数量
                 var props = GetattributeValues(typeof(T));
 
-                _tablename = string.IsNullOrEmpty(_tablename) ? typeof(T).Name : _tablename;
+                string tablename = string.IsNullOrEmpty(_tablename) ? typeof(T).Name : _tablename;
 
                 //查询指针
                 Dictionary<string, AttributeValue> lastKeyEvaluated = null;
@@ -367,7 +369,7 @@ namespace DynamoDBHelper
                     //查询条件
                     var request = new ScanRequest
                     {
-                        TableName = _tablename,//表名
+                        TableName = tablename,//表名
                         ReturnConsumedCapacity = ReturnConsumedCapacity.TOTAL, //返回消耗的容量单位数量
                         FilterExpression = keys, //条件
                         ExpressionAttributeValues = where, //参数值
@@ -467,9 +469,10 @@ namespace DynamoDBHelper
             foreach (var item in propertyInfos)
             {
                 //获取DynamoDB类型
-                var DynamoAt = item.CustomAttributes.Where(x => x.AttributeType.Name == "DynamoDBDataAt").FirstOrDefault().ConstructorArguments.FirstOrDefault().Value;
+                var DynamoAt = item.CustomAttributes.Where(x => x.AttributeType.Name == "DynamoDBDataAt").FirstOrDefault()?.ConstructorArguments.FirstOrDefault().Value;
                 //添加到字典里面
-                result.Add(item.Name, DynamoAt.ToString());
+                if (DynamoAt != null)
+                    result.Add(item.Name, DynamoAt.ToString());
             }
             return result;
         }
