@@ -61,7 +61,8 @@ namespace Tests
                 (found.ID, found.PayTyp, found.PayChannel, found.Price, found.RecDevice, found.IsUpGoods));
             Assert.Null(db.Get<CpnActMchinRcd>("CpnID = :c", Value(":c", NewId())));
 
-            // A match behind more than one scan page (1 MB) of other rows is still found.
+            // A match behind more than one scan page (1 MB) of other rows is still found: the scan
+            // runs in ID order, so the "z" ID comes after the three large rows.
             Assert.True(db.InsertMany(Enumerable.Range(0, 3).Select(i => new CpnActMchinRcd { ID = NewId(), CpnID = NewId(), RecDevice = new string('x', 380000), Dt = Day }).ToList()));
             var last = new CpnActMchinRcd { ID = "z" + NewId(), CpnID = NewId(), Dt = Day };
             db.InsertOne(last);
