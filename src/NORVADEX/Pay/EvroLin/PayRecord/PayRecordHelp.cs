@@ -276,8 +276,6 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
         {
             try
             {
-                int h = DateTime.Now.Hour;
-
                 try
                 {
                     // Replaces GodsInfo with its Base64 form before serializing. Calling Record
@@ -319,7 +317,6 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
                 //1.获取token
                 try
                 {
-                    string tokenRes = "";
                     HttpWebRequest tokenReq = (HttpWebRequest)WebRequest.Create(AuthUrl + "/connect/token");
                     tokenReq.Method = "POST";
                     tokenReq.ContentType = "application/x-www-form-urlencoded";
@@ -341,20 +338,19 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
                         reqStream.Write(data, 0, data.Length);
                         reqStream.Close();
                     }
-                    using (StreamReader reader = new StreamReader(((HttpWebResponse)tokenReq.GetResponse()).GetResponseStream(), Encoding.UTF8))
+                    using (StreamReader reader = new StreamReader(tokenReq.GetResponse().GetResponseStream(), Encoding.UTF8))
                     {
-                        tokenRes = reader.ReadToEnd();
+                        res = reader.ReadToEnd();
                     }
-                    res = tokenRes;
                 }
                 catch (Exception ex)
                 {
                     // A token failure is logged with its cause. res stays empty, DeserializeObject
-                    // then returns null, and respone.access_token throws into the outer catch.
-                    Common.LoggerHelper.Log($"token获取失败," + ex.Message + ex.InnerException?.Message);
+                    // then returns null, and response.access_token throws into the outer catch.
+                    Common.LoggerHelper.Log("token获取失败," + ex.Message + ex.InnerException?.Message);
                 }
                 //2.解析token
-                TokenCRMPayRespone respone = Newtonsoft.Json.JsonConvert.DeserializeObject<TokenCRMPayRespone>(res);
+                TokenCRMPayRespone response = Newtonsoft.Json.JsonConvert.DeserializeObject<TokenCRMPayRespone>(res);
 
                 Dictionary<string, string> dicdata = new Dictionary<string, string>();
                 // GodsInfo is cleared before serializing, so the record service never receives
@@ -362,8 +358,8 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
                 GodsInfo = "";
                 // The whole record goes as one form field named Data that holds JSON.
                 dicdata.Add("Data", Newtonsoft.Json.JsonConvert.SerializeObject(this));
-                res = PostCRM($"{RecordUrl}/PayAPI/PayrRecord/SavePayrRecord", dicdata, respone.access_token);
-                Common.LoggerHelper.Log($"小程序订单日志记录返回," + res);
+                res = PostCRM($"{RecordUrl}/PayAPI/PayrRecord/SavePayrRecord", dicdata, response.access_token);
+                Common.LoggerHelper.Log("小程序订单日志记录返回," + res);
             }
             catch (Exception exx)
             {
@@ -380,7 +376,7 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
         /// <param name="Area"></param>
         /// <param name="PayID"></param>
         /// <returns></returns>
-        public QuateRo.Domain.Model.Entities.CpnHafYearOrder QueryOrderMyswl(string ErpCpnID, string Area, string PayID)
+        public CpnHafYearOrder QueryOrderMyswl(string ErpCpnID, string Area, string PayID)
         {
             try
             {
@@ -392,7 +388,6 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
                 //1.获取token
                 try
                 {
-                    string tokenRes = "";
                     HttpWebRequest tokenReq = (HttpWebRequest)WebRequest.Create(AuthUrl + "/connect/token");
                     tokenReq.Method = "POST";
                     tokenReq.ContentType = "application/x-www-form-urlencoded";
@@ -412,18 +407,17 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
                         reqStream.Write(data, 0, data.Length);
                         reqStream.Close();
                     }
-                    using (StreamReader reader = new StreamReader(((HttpWebResponse)tokenReq.GetResponse()).GetResponseStream(), Encoding.UTF8))
+                    using (StreamReader reader = new StreamReader(tokenReq.GetResponse().GetResponseStream(), Encoding.UTF8))
                     {
-                        tokenRes = reader.ReadToEnd();
+                        res = reader.ReadToEnd();
                     }
-                    res = tokenRes;
                 }
                 catch (Exception ex)
                 {
-                    Common.LoggerHelper.Log($"token获取失败," + ex.Message + ex.InnerException?.Message);
+                    Common.LoggerHelper.Log("token获取失败," + ex.Message + ex.InnerException?.Message);
                 }
                 //2.解析token
-                TokenCRMPayRespone respone = Newtonsoft.Json.JsonConvert.DeserializeObject<TokenCRMPayRespone>(res);
+                TokenCRMPayRespone response = Newtonsoft.Json.JsonConvert.DeserializeObject<TokenCRMPayRespone>(res);
 
                 //3.查询小程序数据库       
 
@@ -432,8 +426,8 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
                 dicdata.Add("ErpCpnID", ErpCpnID);
                 dicdata.Add("Area", Area);
                 dicdata.Add("PayID", PayID);
-                res = PostCRM($"{RecordUrl}/PayAPI/PayrRecord/GetPayrRecord", dicdata, respone.access_token);
-                Common.LoggerHelper.Log($"小程序订单查询记录返回," + res);
+                res = PostCRM($"{RecordUrl}/PayAPI/PayrRecord/GetPayrRecord", dicdata, response.access_token);
+                Common.LoggerHelper.Log("小程序订单查询记录返回," + res);
 
                 CRMPayRespone payres = Newtonsoft.Json.JsonConvert.DeserializeObject<CRMPayRespone>(res);
                 // A null result covers an empty or "null" response body. A response with a null
