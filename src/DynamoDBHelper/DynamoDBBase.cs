@@ -92,9 +92,9 @@ namespace DynamoDBHelper
                 watch.Start();
                 // A batch write covers put items across several requests, so a failure part way
                 // can leave some items written and the method returns false.
-                IBatchWrite<T> prefecture1_DailySales = new DynamoDBContext(client).CreateBatchWrite<T>();
-                prefecture1_DailySales.AddPutItems(result);
-                prefecture1_DailySales.Execute();
+                IBatchWrite<T> batchWrite = new DynamoDBContext(client).CreateBatchWrite<T>();
+                batchWrite.AddPutItems(result);
+                batchWrite.Execute();
                 watch.Stop();
                 //打印 
                 Console.WriteLine($"Insert耗时：{watch.ElapsedMilliseconds},数量{result.Count()}");
@@ -318,15 +318,15 @@ namespace DynamoDBHelper
                 Stopwatch watch = new Stopwatch(); //开始计时器
                 watch.Start();
                 //批删除功能类
-                IBatchWrite<T> deltel = new DynamoDBContext(client).CreateBatchWrite<T>();
+                IBatchWrite<T> batchDelete = new DynamoDBContext(client).CreateBatchWrite<T>();
 
                 //先查询，返回值
                 IEnumerable<T> tlist = GetMany<T>(keys, where);
 
                 //把列表添加到要删除的对象
-                deltel.AddDeleteItems(tlist);
+                batchDelete.AddDeleteItems(tlist);
                 // 开始执行数据操作
-                deltel.Execute();
+                batchDelete.Execute();
 
                 watch.Stop();
                 //打印 
@@ -365,7 +365,7 @@ namespace DynamoDBHelper
                 do
                 {
                     //批删除功能类
-                    IBatchWrite<T> deltel = new DynamoDBContext(client).CreateBatchWrite<T>();
+                    IBatchWrite<T> batchDelete = new DynamoDBContext(client).CreateBatchWrite<T>();
                     //查询条件
                     var request = new ScanRequest
                     {
@@ -409,9 +409,9 @@ namespace DynamoDBHelper
                     }
                     lastKeyEvaluated = response.LastEvaluatedKey;//回执指针
                     //把列表添加到要删除的对象
-                    deltel.AddDeleteItems(resultList);
+                    batchDelete.AddDeleteItems(resultList);
                     // 开始执行数据操作
-                    deltel.Execute();
+                    batchDelete.Execute();
                     // This counts pages, not items, so the log line reports the number of batches.
                     count++;//累加批次
                 } while (lastKeyEvaluated != null && lastKeyEvaluated.Count != 0);
@@ -457,22 +457,22 @@ namespace DynamoDBHelper
         /// <summary>
         /// 获取类的成员名称与DynamoDB的类型
         /// </summary>
-        /// <param name="testClassType">反射类的类型</param>
+        /// <param name="type">反射类的类型</param>
         /// <returns></returns>
-        public static Dictionary<string, string> GetattributeValues(Type testClassType)
+        public static Dictionary<string, string> GetattributeValues(Type type)
         {
             Dictionary<string, string> result = new Dictionary<string, string>();
 
-            PropertyInfo[] propertyInfos = testClassType.GetProperties();
+            PropertyInfo[] propertyInfos = type.GetProperties();
 
             //循环出属性上的构造函数
             foreach (var item in propertyInfos)
             {
                 //获取DynamoDB类型
-                var DynamoAt = item.CustomAttributes.Where(x => x.AttributeType.Name == "DynamoDBDataAt").FirstOrDefault()?.ConstructorArguments.FirstOrDefault().Value;
+                var dynamoType = item.CustomAttributes.Where(x => x.AttributeType.Name == "DynamoDBDataAt").FirstOrDefault()?.ConstructorArguments.FirstOrDefault().Value;
                 //添加到字典里面
-                if (DynamoAt != null)
-                    result.Add(item.Name, DynamoAt.ToString());
+                if (dynamoType != null)
+                    result.Add(item.Name, dynamoType.ToString());
             }
             return result;
         }
