@@ -19,14 +19,14 @@ namespace DynamoDBHelper
     /// </summary>
     public class DynamoDBBase
     {
-        //
-        // Summary:
-        //     The AWS public key.
+        /// <summary>
+        /// The AWS public key.
+        /// </summary>
         private static string awsAccessKeyId = ConfigurationManager.AppSettings.Get("AwsAccessKey");
 
-        //
-        // Summary:
-        //     The AWS private key.
+        /// <summary>
+        /// The AWS private key.
+        /// </summary>
         private static string awsSecretAccessKey = ConfigurationManager.AppSettings.Get("AwsSecretKey");
 
         /// <summary>
@@ -34,10 +34,9 @@ namespace DynamoDBHelper
         /// </summary>
         private static RegionEndpoint regionEndpoint = RegionEndpoint.CNNorthWest1;
 
-        //
-        // Summary:
-        //     AmazonDynamoDBClient object.
-
+        /// <summary>
+        /// AmazonDynamoDBClient object.
+        /// </summary>
         private static AmazonDynamoDBClient client;
 
         /// <summary>
