@@ -73,7 +73,7 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
                 // the encoded byte count and not the character count.
                 byte[] contentByte = Encoding.Default.GetBytes(content+ newLine);
                 bool isLocked = true;
-                long firLockLen = contentByte.Length;//每次锁的长度[不固定]
+                long lockLength = contentByte.Length;//每次锁的长度[不固定]
                 long lockPosition = 0;//每次锁的起始位置[不固定]
                 // Loops until it locks a region that starts at or past the end of the file, then
                 // writes there, so an append never overwrites bytes already in the file.
@@ -85,10 +85,10 @@ namespace NORVADEX.Pay.EvroLin.PayRecord
                         // moved to the current end and tried again on the next pass.
                         if (lockPosition >= fs.Length)
                         {
-                            fs.Lock(lockPosition, firLockLen);
+                            fs.Lock(lockPosition, lockLength);
                             // Records the locked length under its start offset so a writer that
                             // fails to lock can step over this region.
-                            lockDic[lockPosition] = firLockLen;
+                            lockDic[lockPosition] = lockLength;
                             isLocked = false;
                         }
                         else
