@@ -128,7 +128,7 @@ namespace PayModel.Base
         #endregion
 
 
-        #region 构造函数region
+        #region 构造函数
 
         public PayBase(string auth_type, string order_id, string subject, int money, int discountableMoney, string auth_code, string rec_organ, string rec_device, string rec_man, string goods_info, string cpnId, string area,
           string vercertificate_count)
@@ -212,7 +212,7 @@ namespace PayModel.Base
         /// both in fen.
         /// </summary>
         public PayBase(string refund_id, string order_id, string pay_nd, int money, int refund_fee, string auth_type,
-            string rec_organ, string rec_device, string rec_man, string reaso, string rfkey, string cpnId, string area,string goods_info)
+            string rec_organ, string rec_device, string rec_man, string reason, string rfkey, string cpnId, string area,string goods_info)
         {
             if (string.IsNullOrEmpty(cpnId) || string.IsNullOrEmpty(area))
             {
@@ -243,8 +243,7 @@ namespace PayModel.Base
             Rec_device = rec_device;
             Rec_man = rec_man;
             Auth_type = auth_type;
-            // Reason is stored from parameter "reaso" as named.
-            Reason = reaso;
+            Reason = reason;
             CpnId = cpnId;
             Area = area;
             Rfkey = rfkey;
