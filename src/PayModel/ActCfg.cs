@@ -1,7 +1,6 @@
 using Common;
 using System;
 using System.Collections.Generic;
-using DynamoDB = PayModel.DBPayModel;
 namespace PayModel
 {
     /// <summary>
@@ -15,9 +14,9 @@ namespace PayModel
         /// </summary>
         public ActCfg()
         {
-            cpnActMchinRcd = new List<DynamoDB.CpnActMchinRcd>();
-            actChannelCfg = new List<DynamoDB.ActChannelCfg>();
-            actChannelCfgRul = new List<DynamoDB.ActChannelCfgRul>();
+            cpnActMchinRcd = new List<DBPayModel.CpnActMchinRcd>();
+            actChannelCfg = new List<DBPayModel.ActChannelCfg>();
+            actChannelCfgRul = new List<DBPayModel.ActChannelCfgRul>();
             ActBanks = new List<ActBank>();
         }
         /// <summary>
@@ -47,15 +46,15 @@ namespace PayModel
         /// <summary>
         /// 前置机账户活动关系表
         /// </summary>
-        public List<DynamoDB.CpnActMchinRcd> cpnActMchinRcd { set; get; }
+        public List<DBPayModel.CpnActMchinRcd> cpnActMchinRcd { set; get; }
         /// <summary>
         /// 获取账户活动配置表
         /// </summary>
-        public List<DynamoDB.ActChannelCfg> actChannelCfg { set; get; }
+        public List<DBPayModel.ActChannelCfg> actChannelCfg { set; get; }
         /// <summary>
         /// 获取账户活动规则配置表
         /// </summary>
-        public List<DynamoDB.ActChannelCfgRul> actChannelCfgRul { set; get;}
+        public List<DBPayModel.ActChannelCfgRul> actChannelCfgRul { set; get;}
         public List<ActBank> ActBanks { set; get; }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using Common.Enums;
-using DynamoDB = PayModel.DBPayModel;
 namespace PayModel
 {
     /// <summary>
@@ -7,7 +6,7 @@ namespace PayModel
     /// </summary>
     public class PayChanneAct
     {
-        public DynamoDB.CpnActMchinRcd cpnMchinAcctRlt { set; get; }
+        public DBPayModel.CpnActMchinRcd cpnMchinAcctRlt { set; get; }
         /// <summary>
         /// This defaults to 1, so a missing value in incoming JSON reads as 1, not 0.
         /// </summary>
